@@ -9,6 +9,7 @@
  * to approve that page's pending blocks and media.
  */
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.AdvancedTaskManager_Views_Areas_AdvancedTaskManager_Views_AdvancedTask_Index), @"mvc.1.0.view", @"/Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml")]
 
 namespace AspNetCoreGeneratedDocument
 {
@@ -99,7 +100,7 @@ EndWriteAttribute();
 WriteLiteral(">");
 #nullable restore
 #line 36 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                                                                                                                                                     Write(Html.Encode(language.Language.Name));
+                                                                                                                                                     Write(language.Language.Name);
 
 #line default
 #line hidden
@@ -314,7 +315,7 @@ EndWriteAttribute();
 WriteLiteral(" type=\"button\" data-bs-toggle=\"dropdown\" aria-expanded=\"false\">\n                                    <span style=\"font-size: 11px;\">Site</span><br>");
 #nullable restore
 #line 79 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                                                                                Write(Html.Encode(Model.SiteDisplayText));
+                                                                                Write(Model.SiteDisplayText);
 
 #line default
 #line hidden
@@ -374,7 +375,7 @@ EndWriteAttribute();
 WriteLiteral(">");
 #nullable restore
 #line 85 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                                                                                                                          Write(Html.Encode(site.SiteName));
+                                                                                                                          Write(site.SiteName);
 
 #line default
 #line hidden
@@ -433,7 +434,7 @@ EndWriteAttribute();
 BeginWriteAttribute("value", " value=\"", 6132, "\"", 6157, 1);
 #nullable restore
 #line 96 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-WriteAttributeValue("", 6140, Html.Encode(val), 6140, 17, false);
+WriteAttributeValue("", 6140, val, 6140, 17, false);
 
 #line default
 #line hidden
@@ -454,7 +455,7 @@ WriteLiteral("                            <input class=\"form-control form-contr
 BeginWriteAttribute("value", "\n                                   value=\"", 6403, "\"", 6483, 1);
 #nullable restore
 #line 101 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-WriteAttributeValue("", 6446, Html.Encode(Model.ContentFilterText), 6446, 37, false);
+WriteAttributeValue("", 6446, Model.ContentFilterText, 6446, 37, false);
 
 #line default
 #line hidden
@@ -608,7 +609,7 @@ EndWriteAttribute();
 WriteLiteral(" class=\"badge bg-primary text-decoration-none\">\n                                Site: ");
 #nullable restore
 #line 141 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                                 Write(Html.Encode(Model.SiteDisplayText));
+                                 Write(Model.SiteDisplayText);
 
 #line default
 #line hidden
@@ -642,7 +643,7 @@ EndWriteAttribute();
 WriteLiteral(" class=\"badge bg-primary text-decoration-none\">\n                                Search: ");
 #nullable restore
 #line 146 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                                   Write(Html.Encode(Model.ContentFilterText));
+                                   Write(Model.ContentFilterText);
 
 #line default
 #line hidden
@@ -850,7 +851,7 @@ WriteLiteral(" - ");
 WriteLiteral("\" target=\"_blank\">\n                                                ");
 #nullable restore
 #line 198 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                                           Write(Html.Encode(contentTask.ContentName));
+                                           Write(contentTask.ContentName);
 
 #line default
 #line hidden
@@ -912,7 +913,7 @@ EndWriteAttribute();
 WriteLiteral(" target=\"_blank\">");
 #nullable restore
 #line 207 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                                                                                                Write(Html.Encode(contentTask.ContentName));
+                                                                                                Write(contentTask.ContentName);
 
 #line default
 #line hidden
@@ -951,7 +952,7 @@ WriteLiteral("\"></span>\n");
 #nullable disable
 #nullable restore
 #line 215 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                                   Write(Html.Encode(contentTask.ContentName));
+                                   Write(contentTask.ContentName);
 
 #line default
 #line hidden
@@ -966,7 +967,7 @@ WriteLiteral("\"></span>\n");
 WriteLiteral("                                </td>\n                                <td>");
 #nullable restore
 #line 218 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                               Write(Html.Encode(contentTask.ContentType));
+                               Write(contentTask.ContentType);
 
 #line default
 #line hidden
@@ -974,7 +975,7 @@ WriteLiteral("                                </td>\n                           
 WriteLiteral("</td>\n                                <td>");
 #nullable restore
 #line 219 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                               Write(Html.Encode(contentTask.Type));
+                               Write(contentTask.Type);
 
 #line default
 #line hidden
@@ -991,7 +992,7 @@ WriteLiteral("</td>\n");
 WriteLiteral("                                    <td>");
 #nullable restore
 #line 221 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                                   Write(Html.Encode(contentTask.SiteName));
+                                   Write(contentTask.SiteName);
 
 #line default
 #line hidden
@@ -1037,7 +1038,7 @@ WriteLiteral(">\n                                    ");
 WriteLiteral("\n                                </td>\n                                <td>");
 #nullable restore
 #line 227 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                               Write(Html.Encode(contentTask.StartedBy));
+                               Write(contentTask.StartedBy);
 
 #line default
 #line hidden
@@ -1234,7 +1235,7 @@ EndWriteAttribute();
 BeginWriteAttribute("value", "\n                                       value=\"", 21230, "\"", 21315, 1);
 #nullable restore
 #line 343 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-WriteAttributeValue("", 21277, Html.Encode(lang.Language.LanguageID), 21277, 38, false);
+WriteAttributeValue("", 21277, lang.Language.LanguageID, 21277, 38, false);
 
 #line default
 #line hidden
@@ -1253,7 +1254,7 @@ BeginWriteAttribute("for", " for=\"", 21415, "\"", 21467, 2);
 WriteAttributeValue("", 21421, "depLang_", 21421, 8, true);
 #nullable restore
 #line 344 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-WriteAttributeValue("", 21429, Html.Encode(lang.Language.LanguageID), 21429, 38, false);
+WriteAttributeValue("", 21429, lang.Language.LanguageID, 21429, 38, false);
 
 #line default
 #line hidden
@@ -1262,7 +1263,7 @@ EndWriteAttribute();
 WriteLiteral(">");
 #nullable restore
 #line 344 "Areas/AdvancedTaskManager/Views/AdvancedTask/Index.cshtml"
-                                                                                                Write(Html.Encode(lang.Language.Name));
+                                                                                                Write(lang.Language.Name);
 
 #line default
 #line hidden
