@@ -1616,12 +1616,13 @@ WriteLiteral(@"ument.getElementById(""publishContent"").value === ""true"";
     function checkboxChecked(checkboxElem) {
         var schedSection = document.getElementById('schedulePublishSection');
         if (schedSection) schedSection.style.display = checkboxElem.checked ? 'block' : 'none';
+        checkboxElem.value = checkboxElem.checked ? ""true"" : ""false"";
 
         if (!checkboxElem.checked) {
             var enableSched = docume");
 // Unchecking publish also unchecks scheduling, hides the date field and clears every row's
-// asterisk. The value attribute is updated before setButtonText runs, so the label reflects the
-// new state.
+// asterisk. The value attribute is updated first, so the publish warning and the label reflect
+// the new state.
 WriteLiteral(@"nt.getElementById('enableSchedule');
             if (enableSched) enableSched.checked = false;
             var container = document.getElementById('scheduleDateContainer');
@@ -1635,7 +1636,6 @@ WriteLiteral(@"nt.getElementById('enableSchedule');
             ShowPublishErrorMessage();
         }
 
-        checkboxElem.value = checkboxElem.checked ? ""true"" : ""false"";
         setButtonText();
     }
 
