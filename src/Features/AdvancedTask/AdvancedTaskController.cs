@@ -222,8 +222,8 @@ namespace AdvancedTaskManager.Features.AdvancedTask
                         continue;
                     }
                     var contentType = _contentTypeRepository.Load(content.ContentTypeID);
-                    var site = sites.FirstOrDefault(s => s.StartPage.Equals(content.ContentLink)
-                        || _contentRepository.GetAncestors(content.ContentLink).Any(a => a.ContentLink.Equals(s.StartPage)));
+                    var path = _contentRepository.GetAncestors(content.ContentLink).Select(a => a.ContentLink).Append(content.ContentLink).ToList();
+                    var site = sites.FirstOrDefault(s => path.Contains(s.StartPage));
                     if ((wantedBase != null && contentType?.Base != wantedBase)
                         || (filter.SelectedSiteId != "" && site?.Id.ToString() != filter.SelectedSiteId))
                     {
@@ -282,7 +282,8 @@ namespace AdvancedTaskManager.Features.AdvancedTask
         }
 
         private IEnumerable<IContent> ChildPages(ContentReference parent, CultureInfo language) =>
-            _contentRepository.GetChildren<IContent>(parent, language).Where(child => BaseOf(child.ContentLink) == ContentTypeBase.Page);
+            _contentRepository.GetChildren<IContent>(parent, language)
+                .Where(child => _contentTypeRepository.Load(child.ContentTypeID)?.Base == ContentTypeBase.Page);
 
         private ContentTypeBase? BaseOf(ContentReference contentLink) =>
             _contentRepository.TryGet<IContent>(contentLink, out var content) ? _contentTypeRepository.Load(content.ContentTypeID)?.Base : null;
