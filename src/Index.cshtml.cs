@@ -1951,9 +1951,10 @@ WriteLiteral(@"       resultEl.textContent = 'An error occurred. Please try agai
 // detached and re-appended in the new order, which moves the existing elements along with their
 // checkboxes and state.
 WriteLiteral("\"sortable-table\");\n        const headers = table.querySelectorAll(\"thead th\");\n        const sortState = Array.from(headers).fill(0);\n\n        headers.forEach((header, index) => {\n            if (header.classList.contains(\"sortable\")) {\n                header.addEventListener(\"click\", () => sortTable(index));\n            }\n        });\n\n        function sortTable(columnIndex) {\n            const rows = Array.from(table.querySelectorAll(\"tbody tr\"));\n            rows.sort((a, b) => {\n                const valueA = getCellValue(a, columnIndex);\n                const valueB = getCellValue(b, columnIndex);\n                return sortState[columnIndex] % 2 === 0\n                    ? valueA.localeCompare(valueB)\n                    : valueB.localeCompare(valueA);\n            });\n            sortState[columnIndex]++;\n            rows.forEach(row => table.querySelector(\"tbody\").removeChild(row));\n            rows.forEach(row => table.querySelector(\"tbody\").appendChild(row));\n            headers.forEach(h => h.c");
-// Only the clicked header keeps an asc or desc class. getCellValue prefers a data-sort-value
+// Only the clicked header keeps an asc or desc class, naming the order just applied: the count
+// has already moved on, so an odd count means ascending. getCellValue prefers a data-sort-value
 // attribute over the cell text. Sorting rearranges only the rows on this page.
-WriteLiteral("lassList.remove(\"asc\", \"desc\"));\n            headers[columnIndex].classList.add(sortState[columnIndex] % 2 === 0 ? \"asc\" : \"desc\");\n        }\n\n        function getCellValue(row, index) {\n            const cell = row.querySelectorAll(\"td\")[index];\n            return cell.getAttribute(\"data-sort-value\") || cell.textContent.trim();\n        }\n    });\n</script>\n");
+WriteLiteral("lassList.remove(\"asc\", \"desc\"));\n            headers[columnIndex].classList.add(sortState[columnIndex] % 2 === 1 ? \"asc\" : \"desc\");\n        }\n\n        function getCellValue(row, index) {\n            const cell = row.querySelectorAll(\"td\")[index];\n            return cell.getAttribute(\"data-sort-value\") || cell.textContent.trim();\n        }\n    });\n</script>\n");
         }
         #pragma warning restore 1998
         #nullable restore
