@@ -1,6 +1,8 @@
 using System.Globalization;
 using System.Text.Json;
 using EPiServer.Core;
+using OpenQA.Selenium;
+using OpenQA.Selenium.Chrome;
 
 namespace AdvancedTaskManager.Tests
 {
@@ -52,6 +54,22 @@ namespace AdvancedTaskManager.Tests
 
             await host.Post<JsonElement>("approvecontenttasks", new { taskValues = "1", approvalComment = "ok", publishContent = false });
             Assert.Equal(new[] { 1, 9 }, await host.RowIds("?status=approved"));
+        }
+
+        [Fact]
+        public void TickingPublishMarksTheSelectedRowsTheEditorMayNotPublish()
+        {
+            using var host = new TestHost(browser: true);
+            var options = new ChromeOptions { BinaryLocation = "/usr/bin/chromium" };
+            options.AddArguments("--headless", "--no-sandbox", "--disable-gpu", "--disable-background-networking", "--window-size=1280,1600");
+            using var driver = new ChromeDriver(ChromeDriverService.CreateDefaultService("/usr/bin"), options);
+            driver.Navigate().GoToUrl(new Uri(host.Client.BaseAddress, TestHost.Page));
+
+            driver.FindElement(By.Id("chk")).Click();
+            driver.FindElement(By.Id("publishContent")).Click();
+            // Of the six rows, only approval 4 is of content the editor may not publish.
+            Assert.Equal(new[] { "span-4" }, driver.FindElements(By.CssSelector("span[id^='span-']"))
+                .Where(span => span.Text == "*").Select(span => span.GetAttribute("id")));
         }
     }
 }

@@ -14,7 +14,8 @@ namespace AdvancedTaskManager.Tests
 
         private readonly WebApplicationFactory<Program> _factory;
 
-        public TestHost(int pageSize = 50)
+        /// <param name="browser">Serve on a local port through Kestrel, for a browser to open.</param>
+        public TestHost(int pageSize = 50, bool browser = false)
         {
             _factory = new WebApplicationFactory<Program>().WithWebHostBuilder(builder =>
                 builder.ConfigureAppConfiguration((_, config) => config.AddInMemoryCollection(new Dictionary<string, string>
@@ -23,6 +24,11 @@ namespace AdvancedTaskManager.Tests
                     ["AdvancedTaskManager:PageSize"] = pageSize.ToString(),
                     ["AdvancedTaskManager:AddContentApprovalDeadlineProperty"] = "true",
                 })));
+            if (browser)
+            {
+                _factory.UseKestrel(kestrel => kestrel.Listen(System.Net.IPAddress.Loopback, 0));
+                _factory.StartServer();
+            }
             Client = _factory.CreateClient();
         }
 
